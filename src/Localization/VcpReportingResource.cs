@@ -1,0 +1,4 @@
+namespace Ixtetor.Vcp.Reporting.Localization;
+public class VcpReportingResource
+{
+}

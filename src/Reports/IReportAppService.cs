@@ -1,0 +1,4 @@
+namespace Ixtetor.Vcp.Reporting.Reports;
+public interface IReportAppService<TReportInput, TReportResult>
+{
+}

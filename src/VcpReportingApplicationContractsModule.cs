@@ -1,0 +1,5 @@
+using Ixtetor.Vcp.Modularity;
+namespace Ixtetor.Vcp.Reporting;
+public class VcpReportingApplicationContractsModule : VcpModule
+{
+}
