@@ -1,0 +1,5 @@
+namespace Ixtetor.Vcp.Reporting.Reports;
+public class FindReportResultDto
+{
+    public VcpReportInfo Report { get; set; }
+}

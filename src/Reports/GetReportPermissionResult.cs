@@ -1,0 +1,5 @@
+namespace Ixtetor.Vcp.Reporting.Reports;
+public class GetReportPermissionResult
+{
+    public bool IsGranted { get; set; }
+}

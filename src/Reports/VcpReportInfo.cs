@@ -1,0 +1,7 @@
+namespace Ixtetor.Vcp.Reporting.Reports;
+public class VcpReportInfo
+{
+    public string Name { get; set; }
+
+    public long Size { get; set; }
+}
