@@ -1,0 +1,5 @@
+namespace Ixtetor.Vcp.Reporting.Samples;
+public interface ISampleAppService
+{
+    Task<SampleDto> GetAsync();
+}

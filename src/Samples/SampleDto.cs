@@ -1,0 +1,5 @@
+namespace Ixtetor.Vcp.Reporting.Samples;
+public class SampleDto
+{
+    public string UserName { get; set; }
+}
