@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc;
+using Ixtetor.Vcp.Application.Dtos;
 using Ixtetor.Vcp.AspNetCore.Mvc;
 using Ixtetor.Vcp.Content;
 namespace Ixtetor.Vcp.Reporting.Reports;
@@ -77,7 +78,7 @@ public class VcpReportsController :
     /// applied by the service.
     /// </summary>
     [HttpGet]
-    public Task<Ixtetor.Vcp.Application.Dtos.PagedResultDto<VcpReportInfo>> GetReportsAsync(Ixtetor.Vcp.Application.Dtos.PagedResultRequestDto input)
+    public Task<PagedResultDto<VcpReportInfo>> GetReportsAsync(PagedResultRequestDto input)
     {
         return appService.GetReportsAsync(input);
     }

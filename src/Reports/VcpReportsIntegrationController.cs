@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc;
+using Ixtetor.Vcp.Application.Dtos;
 using Ixtetor.Vcp.AspNetCore.Mvc;
 using Ixtetor.Vcp.Content;
 namespace Ixtetor.Vcp.Reporting.Reports;
@@ -65,7 +66,7 @@ public class VcpReportsIntegrationController :
     }
 
     [HttpGet]
-    public Task<Ixtetor.Vcp.Application.Dtos.PagedResultDto<VcpReportInfo>> GetReportsAsync(Ixtetor.Vcp.Application.Dtos.PagedResultRequestDto input)
+    public Task<PagedResultDto<VcpReportInfo>> GetReportsAsync(PagedResultRequestDto input)
     {
         return appService.GetReportsAsync(input);
     }
